@@ -1,7 +1,7 @@
 #!/usr/bin/env bash
 # Stand-ins for the hosts that the update agent needs and these machines lack: an FTP
 # server (Debian's pyftpdlib serving a copy of stubs/ftp), the Windows registry (Mono's
-# file registry), Windows Installer (stubs/bin/msiexec.exe), the Configurator
+# file registry), Windows Installer (stubs/windows/msiexec.exe), the Configurator
 # (stubs/configurator), both logging to $STUB_LOG, and, where no DISPLAY is set, a screen (Xvfb).
 # Sets them up, runs the command that it is given, then stops what it started.
 # Usage: bash stubs/with-hosts.sh COMMAND [ARGUMENTS...]
@@ -10,7 +10,7 @@ stubs=$(cd "$(dirname "$0")" && pwd)
 work=$(mktemp -d)
 pids=
 trap 'kill $pids 2> /dev/null; cat "$STUB_LOG"; rm -rf "$work"' EXIT
-export STUB_LOG=$work/log FTP_ROOT=$work/ftp MONO_REGISTRY_PATH=$work/registry PATH=$stubs/bin:$PATH
+export STUB_LOG=$work/log FTP_ROOT=$work/ftp MONO_REGISTRY_PATH=$work/registry PATH=$stubs/windows:$PATH
 touch "$STUB_LOG"
 
 # FTP server; the host name that the code connects to points at this machine
