@@ -86,7 +86,9 @@ namespace LannoTo
 				{
 					sVersion = subkey.GetValue("DisplayVersion") as string;
 				}
+				subkey.Close();
 			}
+			key.Close();
 
 			this.SetVersions(sVersion, "");
 
@@ -120,9 +122,9 @@ namespace LannoTo
 								{
 									string[] sLocalFiles = item.Name.Split('-');
 									this.SetVersions(sVersion, sLocalFiles[1].Replace(".txt", ""));
-									this.sNewVersion = sLocalFiles[1].Replace(".txt", "").Replace(".", "");
+									this.sNewVersion = sLocalFiles[1].Replace(".txt", "");
 
-									int iNewVersion = Convert.ToInt32(this.sNewVersion);
+									Version vNewVersion = new Version(this.sNewVersion);
 									try
 									{
 										if (sVersion == "")
@@ -131,8 +133,8 @@ namespace LannoTo
 										}
 										else
 										{
-											int iCurrentVersion = Convert.ToInt32(sVersion.Replace(".", ""));
-											if (iNewVersion > iCurrentVersion)
+											Version vCurrentVersion = new Version(sVersion);
+											if (vNewVersion > vCurrentVersion)
 											{
 												this.bNewVersion = true; //New version found 
 											}
@@ -198,7 +200,9 @@ namespace LannoTo
 						{
 							sUninstallKey = subkey.GetValue("UninstallString") as string;
 						}
+						subkey.Close();
 					}
+					key.Close();
 
 					//Call Uninstall 
 					if (sUninstallKey != "")
@@ -223,6 +227,7 @@ namespace LannoTo
 					//FTP Error
                     MessageBox.Show(this.sFTPError, "FTP Download Error", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
 					this.Close(); //Close the form
+					return;
 				}
 
 			}
@@ -254,7 +259,14 @@ namespace LannoTo
 			}
 
 			//Launch the Config Tool
-			System.Diagnostics.Process.Start(@"C:\Program Files (x86)\VALVATO\VALVATO WMS System Manager\VALVATO.Installer.Configurator.exe");
+			try
+			{
+				System.Diagnostics.Process.Start(@"C:\Program Files (x86)\VALVATO\VALVATO WMS System Manager\VALVATO.Installer.Configurator.exe");
+			}
+			catch (Exception ex)
+			{
+				MessageBox.Show("Error Launching the Configurator, Error: " + ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
+			}
 
 			this.Close(); //Close the form
 		}
@@ -300,6 +312,7 @@ namespace LannoTo
 		}
 		private void BwCheckVersion_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
 		{
+			if (e.Error != null) this.sFTPError = "ERROR Checking Version. Error: " + e.Error.Message;
 			if (this.sFTPError == "")
 			{
 				if (this.bNewVersion == true)
@@ -335,7 +348,14 @@ namespace LannoTo
 					Thread.Sleep(1500);
 
 					//Launch the Config Tool
-					System.Diagnostics.Process.Start(@"C:\Program Files (x86)\VALVATO\VALVATO WMS System Manager\VALVATO.Installer.Configurator.exe");
+					try
+					{
+						System.Diagnostics.Process.Start(@"C:\Program Files (x86)\VALVATO\VALVATO WMS System Manager\VALVATO.Installer.Configurator.exe");
+					}
+					catch (Exception ex)
+					{
+						MessageBox.Show("Error Launching the Configurator, Error: " + ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
+					}
 
 					this.Close(); //Close the form
 				}

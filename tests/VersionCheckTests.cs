@@ -20,7 +20,7 @@ namespace LannoTo.Tests
 		private static readonly string ServedMsi = Path.Combine(Environment.GetEnvironmentVariable("FTP_ROOT"), "SystemManager.msi");
 		private static readonly string DownloadedMsi = AppDomain.CurrentDomain.BaseDirectory + "\\SystemManager.msi";
 
-		// A log of each test's own, as a program started late by another test still writes.
+		// A log of each test's own, so that a program that one test starts late can't write into another's.
 		private readonly string log = FirstLog + "." + ++runs;
 		private readonly List<string> captions = new List<string>();
 		private readonly List<string> messages = new List<string>();
@@ -91,10 +91,13 @@ namespace LannoTo.Tests
 			Assert.Equal(new[] { "Configurator started" }, this.LogLines(1));
 		}
 
-		[Fact]
-		public void NewVersionDeclinedDownloadsAndRunsNothing()
+		// 2.0.10 has more digits than 2.1.0 but is the older version.
+		[Theory]
+		[InlineData("2.0.5")]
+		[InlineData("2.0.10")]
+		public void NewVersionDeclinedDownloadsAndRunsNothing(string installed)
 		{
-			Installed("2.0.5");
+			Installed(installed);
 			this.Run("No");
 			Assert.Equal(new[] { "New Version" }, this.captions);
 			Assert.False(File.Exists(DownloadedMsi));
@@ -153,6 +156,7 @@ namespace LannoTo.Tests
 			}
 			Assert.Equal(new[] { "New Version", "FTP Download Error" }, this.captions);
 			Assert.StartsWith("Error Downloading File, Error: ", this.messages[1]);
+			Assert.Empty(this.LogLines(1));
 		}
 	}
 }
