@@ -64,11 +64,11 @@ namespace LannoTo
 			//Update the label based upon if its changing from the thread or the main form. 
 			if (this.lblLatestVersion.InvokeRequired)
 			{
-				this.lblLatestVersion.BeginInvoke((MethodInvoker)(() => this.lblLatestVersion.Text = p_LatestVersion.ToString()));
+				this.lblLatestVersion.BeginInvoke((MethodInvoker)(() => this.lblLatestVersion.Text = p_LatestVersion));
 			}
 			else
 			{
-				this.lblLatestVersion.Text = p_LatestVersion.ToString();
+				this.lblLatestVersion.Text = p_LatestVersion;
 			}
 		}
 		private void BwCheckVersion_DoWork(object sender, DoWorkEventArgs e)
