@@ -216,8 +216,8 @@ namespace LannoTo
 						process.StartInfo.RedirectStandardError = true;
 						process.Start();
 
-						string output = process.StandardOutput.ReadToEnd();
-						string err = process.StandardError.ReadToEnd();
+						process.StandardOutput.ReadToEnd();
+						process.StandardError.ReadToEnd();
 
 						process.WaitForExit();
 					}
@@ -248,8 +248,8 @@ namespace LannoTo
 				install.StartInfo.RedirectStandardError = true;
 				install.Start();
 
-				string output = install.StandardOutput.ReadToEnd();
-				string err = install.StandardError.ReadToEnd();
+				install.StandardOutput.ReadToEnd();
+				install.StandardError.ReadToEnd();
 
                 install.WaitForExit();
             }
