@@ -121,8 +121,8 @@ namespace LannoTo
 								try
 								{
 									string[] sLocalFiles = item.Name.Split('-');
-									this.SetVersions(sVersion, sLocalFiles[1].Replace(".txt", ""));
 									this.sNewVersion = sLocalFiles[1].Replace(".txt", "");
+									this.SetVersions(sVersion, this.sNewVersion);
 
 									Version vNewVersion = new Version(this.sNewVersion);
 									try
