@@ -259,6 +259,15 @@ namespace LannoTo
 			}
 
 			//Launch the Config Tool
+			this.LaunchConfigurator();
+
+			this.Close(); //Close the form
+		}
+
+
+
+		private void LaunchConfigurator()
+		{
 			try
 			{
 				System.Diagnostics.Process.Start(@"C:\Program Files (x86)\VALVATO\VALVATO WMS System Manager\VALVATO.Installer.Configurator.exe");
@@ -267,11 +276,7 @@ namespace LannoTo
 			{
 				MessageBox.Show("Error Launching the Configurator, Error: " + ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
 			}
-
-			this.Close(); //Close the form
 		}
-
-
 
 		private void BwDownload_DoWork(object sender, DoWorkEventArgs e)
 		{
@@ -348,14 +353,7 @@ namespace LannoTo
 					Thread.Sleep(1500);
 
 					//Launch the Config Tool
-					try
-					{
-						System.Diagnostics.Process.Start(@"C:\Program Files (x86)\VALVATO\VALVATO WMS System Manager\VALVATO.Installer.Configurator.exe");
-					}
-					catch (Exception ex)
-					{
-						MessageBox.Show("Error Launching the Configurator, Error: " + ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
-					}
+					this.LaunchConfigurator();
 
 					this.Close(); //Close the form
 				}
